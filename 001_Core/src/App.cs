@@ -11,7 +11,9 @@ namespace Core
     public enum LocalAppFolders
     {
         Downloads,
-        Installer
+        Installer,
+        TempDownload,
+        TempInstall
     }
     public static class App
     {

@@ -258,14 +258,18 @@ namespace PDF.Popups
                         {
                             Directory.CreateDirectory(downloadFolderPath);
                         }
-                        DirectoryInfo dInfo = new DirectoryInfo(downloadFolderPath);
-                        DirectorySecurity dSecurity = dInfo.GetAccessControl();
-                        dSecurity.AddAccessRule(new FileSystemAccessRule(WindowsIdentity.GetCurrent().User, 
-                            FileSystemRights.FullControl, 
-                            InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, 
-                            PropagationFlags.NoPropagateInherit, 
-                            AccessControlType.Allow));
-                        dInfo.SetAccessControl(dSecurity);
+                        // Windows ACLs exist only on Windows; elsewhere the folder keeps its own permissions.
+                        if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                        {
+                            DirectoryInfo dInfo = new DirectoryInfo(downloadFolderPath);
+                            DirectorySecurity dSecurity = dInfo.GetAccessControl();
+                            dSecurity.AddAccessRule(new FileSystemAccessRule(WindowsIdentity.GetCurrent().User, 
+                                FileSystemRights.FullControl, 
+                                InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, 
+                                PropagationFlags.NoPropagateInherit, 
+                                AccessControlType.Allow));
+                            dInfo.SetAccessControl(dSecurity);
+                        }
                         var uri = new Uri(App.PDF_JRE_URL);
 
                         client.DownloadProgressChanged += WebClientDownloadProgressChanged;

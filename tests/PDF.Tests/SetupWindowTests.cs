@@ -1,0 +1,59 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace PDF.Tests
+{
+    public class SetupWindowTests
+    {
+        [Fact]
+        public void FirstRunDownloadsJreAndConverterThenStartsTheProgramAgain()
+        {
+            var site = Process.Start(new ProcessStartInfo("python3")
+            {
+                Arguments = $"\"{Path.Combine(PDFWinProcess.RepoRoot, "stubs", "download_site.py")}\" \"{Path.Combine(Path.GetTempPath(), "pdfwin-download-site")}\"",
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            });
+            try
+            {
+                using (var app = new PDFWinProcess())
+                {
+                    string baseUrl = site.StandardOutput.ReadLine();
+                    app.Environment["PDF_JRE_URL"] = baseUrl + "jre.zip";
+                    app.Environment["PDF_JAR_URL"] = baseUrl + "pdfjar.zip";
+
+                    Assert.Equal(0, app.Run());
+
+                    Assert.Contains("<add key=\"jreDownloaded\" value=\"1\" />", File.ReadAllText(Path.Combine(app.AppFolder, "app.config")));
+                    Assert.Equal(231246305, Core.Utils.FileDirUtility.DirSize(new DirectoryInfo(Path.Combine(app.AppFolder, "jre-1.8"))));
+                    Assert.Equal(57419182, new FileInfo(Path.Combine(app.AppFolder, "docs-to-pdf-converter-1.8.jar")).Length);
+                    Assert.False(Directory.Exists(Path.Combine(app.AppFolder, "TempDownload")));
+                    Assert.Contains("explorer.exe stand-in: mono " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PDFWin.exe"), app.StandardError);
+                }
+            }
+            finally
+            {
+                site.Kill();
+            }
+        }
+
+        [Fact]
+        public void WhenJreIsAlreadyDownloadedTheWindowClosesAtOnce()
+        {
+            using (var app = new PDFWinProcess())
+            {
+                Directory.CreateDirectory(app.AppFolder);
+                File.WriteAllText(Path.Combine(app.AppFolder, "app.config"),
+                    "<configuration><appSettings><add key=\"jreDownloaded\" value=\"1\" /></appSettings></configuration>");
+                app.Environment["PDF_JRE_URL"] = "http://127.0.0.1:9/jre.zip";
+
+                Assert.Equal(0, app.Run());
+
+                Assert.False(Directory.Exists(Path.Combine(app.AppFolder, "TempDownload")));
+                Assert.DoesNotContain("explorer.exe", app.StandardError);
+            }
+        }
+    }
+}
