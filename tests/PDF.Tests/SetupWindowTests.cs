@@ -26,7 +26,9 @@ namespace PDF.Tests
 
                     Assert.Equal(0, app.Run());
 
-                    Assert.Contains("<add key=\"jreDownloaded\" value=\"1\" />", File.ReadAllText(Path.Combine(app.AppFolder, "app.config")));
+                    string settings = File.ReadAllText(Path.Combine(app.AppFolder, "app.config"));
+                    Assert.Contains("<add key=\"jreDownloaded\" value=\"1\" />", settings);
+                    Assert.Contains("<add key=\"allowAnotherInstance\" value=\"0\" />", settings);
                     Assert.Equal(231246305, Core.Utils.FileDirUtility.DirSize(new DirectoryInfo(Path.Combine(app.AppFolder, "jre-1.8"))));
                     Assert.Equal(57419182, new FileInfo(Path.Combine(app.AppFolder, "docs-to-pdf-converter-1.8.jar")).Length);
                     Assert.False(Directory.Exists(Path.Combine(app.AppFolder, "TempDownload")));
