@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace PDF.Tests
@@ -38,6 +39,23 @@ namespace PDF.Tests
             finally
             {
                 site.Kill();
+            }
+        }
+
+        [Fact]
+        public void AFailedDownloadShowsTheErrorBoxAndEndsAfterOk()
+        {
+            using (var app = new PDFWinProcess())
+            {
+                app.Environment["PDF_JRE_URL"] = "http://127.0.0.1:9/jre.zip";
+                var run = Task.Run(() => app.Run());
+                // Presses OK on the error box once it shows.
+                var pressOk = Process.Start("timeout", "60 xdotool search --sync --name ^Error$ key --window %1 Return");
+                pressOk.WaitForExit();
+
+                Assert.Equal(0, run.Result);
+                Assert.Equal(0, pressOk.ExitCode);
+                Assert.Contains("<add key=\"jreDownloaded\" value=\"0\" />", File.ReadAllText(Path.Combine(app.AppFolder, "app.config")));
             }
         }
 

@@ -85,7 +85,7 @@ namespace PDF.Popups
             {
                 Console.WriteLine(ex.Message);
             }
-            var size = DirSize(new DirectoryInfo(extractPath));
+            var size = Directory.Exists(extractPath) ? DirSize(new DirectoryInfo(extractPath)) : 0;
 
             // If extracted seccessfully
             if (size == 231246305)
@@ -192,7 +192,7 @@ namespace PDF.Popups
                     var uri = new Uri(App.PDF_JAR_URL);
 
                     client.DownloadProgressChanged += WebClientDownloadJarProgressChanged;
-                    client.DownloadDataCompleted += WebClientDownloadJarCompleted;
+                    client.DownloadFileCompleted += WebClientDownloadJarCompleted;
                     client.DownloadFileAsync(uri, downloadFolderPath + "\\" + zipFileName);
                 }
                 return true;
@@ -273,7 +273,7 @@ namespace PDF.Popups
                         var uri = new Uri(App.PDF_JRE_URL);
 
                         client.DownloadProgressChanged += WebClientDownloadProgressChanged;
-                        client.DownloadDataCompleted += WebClientDownloadCompleted;
+                        client.DownloadFileCompleted += WebClientDownloadCompleted;
                         client.DownloadFileAsync(uri, downloadFolderPath + "\\" + zipFileName);
                     }
                 }
@@ -308,16 +308,16 @@ namespace PDF.Popups
                     }
                 }));
             }
-            if (e.ProgressPercentage == 100 && jreInvokeCounter == 0)
+        }
+        private void WebClientDownloadCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
+        {
+            Console.WriteLine("Download finished!");
+            if (jreInvokeCounter == 0)
             {
                 // Now install JRE if downloaded so JAR installaion can happen without any error
                 jreInvokeCounter++;
                 extractAndSetupJRE();
             }
-        }
-        private void WebClientDownloadCompleted(object sender, DownloadDataCompletedEventArgs e)
-        {
-            Console.WriteLine("Download finished!");
         }
         private void WebClientDownloadJarProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
@@ -335,7 +335,22 @@ namespace PDF.Popups
                     }
                 }));
             }
-            if (e.ProgressPercentage == 100 && jarInvokeCounter == 0)
+        }
+
+        private void cleanUp()
+        {
+            Util.DeleteFile(this.fileScriptPath);
+            Util.DeleteFile(this.folderScriptPath);
+            var appRootFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            var jreInstallAppFolder = Path.Combine(appRootFolder, "PDFWin", Core.LocalAppFolders.TempDownload.ToString());
+            var downloadFolderPath = Path.Combine(appRootFolder, "PDFWin", Core.LocalAppFolders.TempInstall.ToString());
+            Util.DeleteFolder(jreInstallAppFolder);
+            Util.DeleteFolder(downloadFolderPath);
+        }
+        private void WebClientDownloadJarCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
+        {
+            Console.WriteLine("Download finished!");
+            if (jarInvokeCounter == 0)
             {
                 jarInvokeCounter++;
                 // Now install JAR after downloading it so we can go ahead with progress window
@@ -350,21 +365,6 @@ namespace PDF.Popups
                     Application.Exit();
                 }));
             }
-        }
-
-        private void cleanUp()
-        {
-            Util.DeleteFile(this.fileScriptPath);
-            Util.DeleteFile(this.folderScriptPath);
-            var appRootFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-            var jreInstallAppFolder = Path.Combine(appRootFolder, "PDFWin", Core.LocalAppFolders.TempDownload.ToString());
-            var downloadFolderPath = Path.Combine(appRootFolder, "PDFWin", Core.LocalAppFolders.TempInstall.ToString());
-            Util.DeleteFolder(jreInstallAppFolder);
-            Util.DeleteFolder(downloadFolderPath);
-        }
-        private void WebClientDownloadJarCompleted(object sender, DownloadDataCompletedEventArgs e)
-        {
-            Console.WriteLine("Download finished!");
         }
         private void startInstanceAsNonAdmin()
         {
