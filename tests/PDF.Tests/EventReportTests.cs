@@ -51,6 +51,31 @@ namespace PDF.Tests
         }
 
         [Fact]
+        public void LoggingTurnedOnAfterTheLoggerIsFirstUsedWritesTheLog()
+        {
+            string dataFolder = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            using (var app = new PDFWinProcess())
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", app.DataFolder);
+                try
+                {
+                    Logger.EventLogger.Log("while off");
+                    Environment.SetEnvironmentVariable("PDFWinloggingEnable", "1");
+                    Logger.EventLogger.Log("while on");
+
+                    string log = File.ReadAllText(LogFile(app));
+                    Assert.Contains("while on", log);
+                    Assert.DoesNotContain("while off", log);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("PDFWinloggingEnable", null);
+                    Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataFolder);
+                }
+            }
+        }
+
+        [Fact]
         public void AFailedReportStillEndsAndIsLogged()
         {
             using (var server = new LoopbackListener(500))

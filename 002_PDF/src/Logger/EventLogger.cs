@@ -19,14 +19,13 @@ namespace PDF.Logger
             logDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), App.AppLogsFolder);
 
 
-            // The logging flag is checked here and again on every Log call. The directory and path
-            // are only set up if logging was on at first use.
+            // The logging flag is checked here and again on every Log call. The path is always set;
+            // the directory is made here if logging is on, else by the first Log call that writes.
+            string macUUID = Util.GetMacUUID();
+            logFile = Path.Combine(logDirectory, macUUID + ".txt");
             Util.CheckIfLoggingIsEnabled();
             if (GlobalSettings.LogginEnabled)
             {
-                string macUUID = Util.GetMacUUID();
-                logFile = Path.Combine(logDirectory, macUUID + ".txt");
-
                 if (!Directory.Exists(logDirectory))
                 {
                     Directory.CreateDirectory(logDirectory);
@@ -46,6 +45,7 @@ namespace PDF.Logger
             {
                 if (!File.Exists(logFile))
                 {
+                    Directory.CreateDirectory(logDirectory);
                     using (File.Create(logFile)) { }
                 }
                 using (StreamWriter sw = new StreamWriter(logFile, true))
