@@ -42,7 +42,7 @@ namespace PDF
             using (var request = new HttpRequestMessage(HttpMethod.Get, url))
             {
                 AddHeaders(request);
-                var response = await _client.SendAsync(request);
+                using var response = await _client.SendAsync(request);
                 return await HandleResponse(response);
             }
         }
@@ -55,7 +55,7 @@ namespace PDF
                 // The JSON content type rides on the content object because default headers go
                 // only on request headers.
                 request.Content = new StringContent(content, System.Text.Encoding.UTF8, "application/json");
-                var response = await _client.SendAsync(request);
+                using var response = await _client.SendAsync(request);
                 return await HandleResponse(response);
             }
         }
@@ -65,7 +65,7 @@ namespace PDF
             using (var request = new HttpRequestMessage(HttpMethod.Delete, url))
             {
                 AddHeaders(request);
-                var response = await _client.SendAsync(request);
+                using var response = await _client.SendAsync(request);
                 return await HandleResponse(response);
             }
         }
@@ -76,7 +76,7 @@ namespace PDF
             {
                 AddHeaders(request);
                 request.Content = new StringContent(content, System.Text.Encoding.UTF8, "application/json");
-                var response = await _client.SendAsync(request);
+                using var response = await _client.SendAsync(request);
                 return await HandleResponse(response);
             }
         }
