@@ -37,6 +37,7 @@ namespace PDF.Popups
         private Panel panelContainer;
 
         private PrivateFontCollection pfc = new PrivateFontCollection();
+        private IntPtr fontMemory;
         public JREDownload()
         {
             InitializeComponent();
@@ -62,6 +63,7 @@ namespace PDF.Popups
             byte[] fontdata = Resources.Proxima_Nova_Font;
             // allocate memory to put the font
             IntPtr data = Marshal.AllocCoTaskMem(fontLength);
+            fontMemory = data;
             // Copy the font to the unmanaged memory.
             Marshal.Copy(fontdata, 0, data, fontLength);
             
@@ -480,6 +482,13 @@ namespace PDF.Popups
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing)
+            {
+                // The font memory must stay until the collection is gone
+                pfc.Dispose();
+                Marshal.FreeCoTaskMem(fontMemory);
+                fontMemory = IntPtr.Zero;
+            }
         }
 
         private void InitializeComponent()
