@@ -90,7 +90,7 @@ namespace PDF.Popups
             var size = Directory.Exists(extractPath) ? DirSize(new DirectoryInfo(extractPath)) : 0;
 
             // If extracted seccessfully
-            if (size == 231246305)
+            if (size == GlobalSettings.JRE1_8Size)
             {
                 // Now call the JAR download
 
@@ -150,7 +150,7 @@ namespace PDF.Popups
             }
             var sizeOfJar = new FileInfo(extractPath + "\\" + jarFilePath).Length;
             // If extracted seccessfully
-            if (sizeOfJar == 57419182)
+            if (sizeOfJar == GlobalSettings.JARSize)
             {
                 AddAppSetting("jreDownloaded", "1");
             }
