@@ -24,11 +24,8 @@ namespace PDF.CustomActions
             EventLogger.Log("\nSetting Base URL\n");
             EventLogger.Log($"\nApp.ACTIVE_BASE_URL prod{App.ACTIVE_BASE_URL}");
             string baseUrl = App.ACTIVE_BASE_URL;
-            string endPoint = action.ToString();
-            string url = baseUrl + endPoint;
+            string url = baseUrl + action;
             HttpResponseMessage response = new HttpResponseMessage();
-            string productName = "PDFWin".ToLower();
-            string version = App.Version;
 
             using (var httpClient = new HttpClient())
             {
@@ -37,18 +34,18 @@ namespace PDF.CustomActions
                     // Caps the wait at 30 seconds. A timeout surfaces through the general catch
                     // below.
                     httpClient.Timeout = TimeSpan.FromSeconds(30);
-                    EventLogger.Log($"\nSending Request\nEvent Name: {action.ToString()}\nURL: {url}\nUser Agent: {App.GetUserAgent(Util.GetMacUUID())}\n");
-                    HttpRequestMessage requestMessageSearched = new HttpRequestMessage(HttpMethod.Get, url);
-                    requestMessageSearched.Headers.TryAddWithoutValidation("User-Agent", App.GetUserAgent(Util.GetMacUUID()));
+                    EventLogger.Log($"\nSending Request\nEvent Name: {action}\nURL: {url}\nUser Agent: {App.GetUserAgent(Util.GetMacUUID())}\n");
+                    HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Get, url);
+                    requestMessage.Headers.TryAddWithoutValidation("User-Agent", App.GetUserAgent(Util.GetMacUUID()));
                     // Blocks the calling thread on .Result. Send failures arrive wrapped in an
                     // AggregateException, so they reach the general catch, not the
                     // HttpRequestException one.
-                    response = httpClient.SendAsync(requestMessageSearched).Result;
+                    response = httpClient.SendAsync(requestMessage).Result;
                     // A non-2xx status throws HttpRequestException, which skips the success log
                     // below.
                     response.EnsureSuccessStatusCode();
                     GlobalSettings.uninstallEventComplete = true;
-                    EventLogger.Log($"\nResponse\nEvent Name: {action.ToString()}\nURL: {url}\nUUID: {Util.GetMacUUID()}\nUser Agent: {App.GetUserAgent(Util.GetMacUUID())}\nResponse StatusCode: {response.StatusCode}\n");
+                    EventLogger.Log($"\nResponse\nEvent Name: {action}\nURL: {url}\nUUID: {Util.GetMacUUID()}\nUser Agent: {App.GetUserAgent(Util.GetMacUUID())}\nResponse StatusCode: {response.StatusCode}\n");
                 }
                 catch (HttpRequestException e)
                 {
