@@ -19,8 +19,6 @@ namespace PDF
         {
             _client = new HttpClient();
             _defaultHeaders = new Dictionary<string, string>();
-            var sessionId = Guid.NewGuid().ToString();
-            String localIp = Util.GetLocalIPAddress();
 
             string currentAppVersion = GlobalSettings.currentAppVersion;
 

@@ -2,9 +2,7 @@ using Core;
 using Core.Utils;
 using System;
 using System.Linq;
-using System.Net;
 using System.Net.NetworkInformation;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -25,18 +23,6 @@ namespace PDF
             {
                 return new Guid(md5.ComputeHash(Encoding.UTF8.GetBytes(mac))).ToString();
             }
-        }
-
-        /// <summary>
-        /// The first IPv4 address of this machine that is not loopback, else the loopback address.
-        /// </summary>
-        public static string GetLocalIPAddress()
-        {
-            IPAddress address = NetworkInterface.GetAllNetworkInterfaces()
-                .SelectMany(nic => nic.GetIPProperties().UnicastAddresses)
-                .Select(unicast => unicast.Address)
-                .FirstOrDefault(ip => ip.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(ip));
-            return (address ?? IPAddress.Loopback).ToString();
         }
 
         public static void CheckIfLoggingIsEnabled()
