@@ -62,12 +62,11 @@ namespace PDF.Popups
             int fontLength = Resources.Proxima_Nova_Font.Length;
             byte[] fontdata = Resources.Proxima_Nova_Font;
             // allocate memory to put the font
-            IntPtr data = Marshal.AllocCoTaskMem(fontLength);
-            fontMemory = data;
+            fontMemory = Marshal.AllocCoTaskMem(fontLength);
             // Copy the font to the unmanaged memory.
-            Marshal.Copy(fontdata, 0, data, fontLength);
+            Marshal.Copy(fontdata, 0, fontMemory, fontLength);
             
-            pfc.AddMemoryFont(data, fontLength);
+            pfc.AddMemoryFont(fontMemory, fontLength);
             lblMessage.Font = new Font(pfc.Families[0], lblMessage.Font.Size);
             lblTitle.Font = new Font(pfc.Families[0], lblTitle.Font.Size, FontStyle.Bold);
             btnOk.Font = new Font(pfc.Families[0], btnOk.Font.Size, FontStyle.Bold);
@@ -172,8 +171,7 @@ namespace PDF.Popups
             var path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "PDFWin", "app.config");
             ExeConfigurationFileMap configFile = new ExeConfigurationFileMap { ExeConfigFilename = path };
             Configuration configuration = ConfigurationManager.OpenMappedExeConfiguration(configFile, ConfigurationUserLevel.None);
-            var appSettings = configuration.AppSettings;
-            return appSettings;
+            return configuration.AppSettings;
         }
         private bool downloadJAR()
         {
@@ -182,9 +180,7 @@ namespace PDF.Popups
                 var appSettings = getAppSettings();
                 using (var client = new WebClient())
                 {
-                    string folderPath = System.IO.Path.Combine(new[] {
-                        AppDomain.CurrentDomain.BaseDirectory
-                    });
+                    string folderPath = AppDomain.CurrentDomain.BaseDirectory;
                     var downloadFolderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "PDFWin", LocalAppFolders.TempDownload.ToString());
                     var zipFileName = Guid.NewGuid().ToString();
                     zipFileName = zipFileName + ".zip";
